@@ -16,7 +16,7 @@ class Program
         }
         var s = new Dictionary<string, string>();
         var d = new Dictionary<string, double>();
-        foreach (var pair in args.Skip(1).Select(a => a.Split('=')))
+        foreach (var pair in args.Skip(1).Select(a => a.Split(new[] { '=' }, 2)))
         {
             if (double.TryParse(pair[1], out var number))
                 d[pair[0]] = number;
